@@ -55,9 +55,10 @@ namespace TorneTec.Hbc.Data.Management
 			{
 				Stored[relation] = Map = new Dictionary<IObjectBase, List<IObjectBase>>();
 			}
-			if (!Map.TryGetValue(Object(parent), out var Children))
+			IObjectBase Parent = Object(parent);
+			if (!Map.TryGetValue(Parent, out var Children))
 			{
-				Map[Object(parent)] = Children = new List<IObjectBase>();
+				Map[Parent] = Children = new List<IObjectBase>();
 			}
 			Children.AddRange(children.Select(Object));
 		}
