@@ -55,7 +55,7 @@ namespace torneTec.EIF.GUIHandler.Base.Functions
 				if (!Available_Children.Any())
 				{
 					// All four parts are null when the parent has no available children either.
-					return new Quadruple<IObjectBase, IObjectBase, IObjectBase, IObjectBase>((IObjectBase)null, (IObjectBase)null, (IObjectBase)null, (IObjectBase)null);//No elements there  
+					return new Quadruple<IObjectBase, IObjectBase, IObjectBase, IObjectBase>(null, null, null, null);//No elements there  
 				}
 				MinChild = Available_Children.FirstOrDefault();
 				MaxChild = Available_Children.LastOrDefault() ?? MinChild;
