@@ -78,21 +78,17 @@ namespace torneTec.EIF.GUIHandler.Base.Generators
 			if (0 > ParameterSetCurrent)
 			{ throw new System.NotSupportedException(); }
 
-			Container A0 = null;
-			Container A1 = null;
 			switch (ParameterSetCurrent)
 			{
 				case 0:
-					A0 = (Container)args[0];
-					A1 = (Container)args[1];
+					Handle = (Container)args[0];
+					Flags = (Container)args[1];
 					break;
 
 				default:
 					return;
 			}
 
-			Handle = A0;
-			Flags = A1;
 			// The handle must already hold an Access entry.
 			access = Handle.Get<Access>();
 		}
