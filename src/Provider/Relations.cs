@@ -4,7 +4,7 @@ using System.Collections;
 
 namespace torneTec.EIF.GUIHandler.Base.Provider
 {
-	#region Generators
+	#region Relations
 
 	/// <summary>
 	/// Registers both inverted relation names so the data layer resolves them through the provider
@@ -68,5 +68,5 @@ namespace torneTec.EIF.GUIHandler.Base.Provider
 		}
 	}
 
-	#endregion Generators
+	#endregion Relations
 }
